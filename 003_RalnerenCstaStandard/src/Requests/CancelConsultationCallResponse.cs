@@ -1,0 +1,16 @@
+using System.Xml.Serialization;
+using Tapper;
+using Ralneren.Csta.Standard.Shared;
+
+namespace Ralneren.Csta.Standard.Requests;
+
+[TranspilationSource]
+[XmlRoot(Namespace = "http://www.ecma.ch/standards/ecma-323/csta/ed6")]
+public sealed class CancelConsultationCallResponse : CstaResponse
+{
+  /// <summary>
+  /// Defaults to an empty instance, so the PrivateData.RequestId chain works without a null check.
+  /// </summary>
+  [XmlElement("privateData")]
+  public RequestResponsePrivateData PrivateData { get; set; } = new();
+}

@@ -1,0 +1,13 @@
+using System.Xml.Serialization;
+using Tapper;
+using Ralneren.Csta.Standard.Shared;
+
+namespace Ralneren.Csta.Standard.Requests ;
+
+[XmlRoot( Namespace = "http://www.ecma.ch/standards/ecma-323/csta/ed6" ) ]
+[TranspilationSource]
+public sealed class DeflectCallResponse : CstaResponse
+{
+    [XmlElement( "privateData" ) ]
+    public RequestResponsePrivateData PrivateData { get; set; } = new ();
+}
