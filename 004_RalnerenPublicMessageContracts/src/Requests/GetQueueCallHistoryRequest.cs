@@ -1,0 +1,10 @@
+namespace Ralneren.Public.MessageContracts.Requests
+{
+    using Tapper;
+
+    [TranspilationSource]
+    public sealed record GetQueueCallHistoryRequest
+    {
+        public string DeviceId { get; init; }
+    }
+}
