@@ -18,7 +18,7 @@ namespace Ralneren.Csta.SignalR.Client;
 /// registration that routes server events to this instance. Derived classes override the virtual
 /// handlers to react to events.
 /// </summary>
-public abstract class BaseCstaSignalRClient : ICstaSignalRClient, IHubConnectionObserver
+public abstract class BaseCstaSignalRClient : ICstaSignalRClient, IHubConnectionObserver, IAsyncDisposable, IDisposable
 {
     private readonly ISignalRHubConnectionFactory _connectionFactory;
     private HubConnection _connection;
