@@ -44,17 +44,17 @@ public sealed class HubFixture : IAsyncLifetime
     /// <summary>
     /// Registers and resolves the client the way the library's users do.
     /// </summary>
-    public static RecordingClient NewClient(string baseUrl)
+    public static ICstaSignalRClient NewClient(string baseUrl)
     {
         var services = new ServiceCollection();
         services.AddSignalRClient<RecordingClient>(Configuration(baseUrl), SignalROptions.SectionName);
-        return (RecordingClient)services.BuildServiceProvider().GetRequiredService<ICstaSignalRClient>();
+        return services.BuildServiceProvider().GetRequiredService<ICstaSignalRClient>();
     }
 
     public async Task<RecordingClient> Connected()
     {
         var client = NewClient(BaseUrl);
         Assert.True(await client.ConnectWithRetryAsync(() => Task.FromResult("any-token")));
-        return client;
+        return (RecordingClient)client;
     }
 }

@@ -1,5 +1,6 @@
 using System.Threading.Tasks;
 using System;
+using System.Threading;
 using Ralneren.Csta.SignalR.Abstractions;
 
 namespace Ralneren.Csta.SignalR.Client;
@@ -10,6 +11,12 @@ namespace Ralneren.Csta.SignalR.Client;
 /// </summary>
 public interface ICstaSignalRClient : ICstaClientContract, ICstaServerContract
 {
+    /// <summary>
+    /// Connect, retrying until started or the token is canceled
+    /// </summary>
+    /// <param name="accessTokenProvider"></param>
+    /// <param name="token"></param>
+    Task<bool> ConnectWithRetryAsync(Func<Task<string>> accessTokenProvider = null, CancellationToken token = default);
     /// <summary>
     /// On closed
     /// </summary>
