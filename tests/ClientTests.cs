@@ -277,4 +277,24 @@ public class ClientJobTests : IClassFixture<HubFixture>
         await provider.DisposeAsync();
         await client.Received("OnClosed");
     }
+
+    [Fact]
+    public async Task ReconnectingAndReconnectedFireWhenTheHubRestarts()
+    {
+        var urls = new[] { "--urls", "http://127.0.0.1:0", "--Logging:LogLevel:Default=Warning" };
+        var first = CstaHub.Program.Build(urls);
+        await first.StartAsync();
+        urls[1] = first.Urls.Single();
+        var client = (RecordingClient)HubFixture.NewClient(urls[1]);
+        Assert.True(await client.ConnectWithRetryAsync());
+
+        await first.StopAsync();
+        await client.Received("OnReconnecting");
+        await using var second = CstaHub.Program.Build(urls);
+        await second.StartAsync();
+        await client.Received("OnReconnected");
+        Assert.False((await client.GetDoNotDisturb(new GetDoNotDisturbRequest { Device = "701" })).DoNotDisturbOn);
+        await client.DisposeAsync();
+        await first.DisposeAsync();
+    }
 }

@@ -37,6 +37,8 @@ public class RecordingClient : BaseCstaSignalRClient
     }
 
     public override Task OnClosed(Exception exception) => Record(exception);
+    public override Task OnReconnecting(Exception exception) => Record(exception);
+    public override Task OnReconnected(string connectionId) => Record(connectionId);
     public override Task RequestClientDisconnect() => Record(null);
     public override Task ConnectionCleared(ConnectionClearedEvent message) => Record(message);
     public override Task Delivered(DeliveredEvent message) => Record(message);
