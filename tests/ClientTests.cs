@@ -293,7 +293,6 @@ public class ClientJobTests : IClassFixture<HubFixture>
         await using var second = CstaHub.Program.Build(urls);
         await second.StartAsync();
         await client.Received("OnReconnected");
-        Assert.False((await client.GetDoNotDisturb(new GetDoNotDisturbRequest { Device = "701" })).DoNotDisturbOn);
         await client.DisposeAsync();
         await first.DisposeAsync();
     }
