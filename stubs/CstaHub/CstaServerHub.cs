@@ -70,8 +70,7 @@ public class CstaServerHub : Hub<ICstaClientContract>, ICstaServerContract
             PrivateData = new PrivateDataMonitorStartResponse
             {
                 MonitoredConnection = new Connection { DeviceId = device },
-                RequestId = request.PrivateData?.RequestId,
-                MonitorCount = _store.Monitors.Count(m => m.Value == device)
+                RequestId = request.PrivateData?.RequestId
             }
         };
     }
@@ -94,9 +93,7 @@ public class CstaServerHub : Hub<ICstaClientContract>, ICstaServerContract
                 DeviceId = device,
                 PrivateData = new ConnectionIdentifierPrivateData
                 {
-                    CallDirection = call.CallingDevice == device ? "Outgoing" : "Incoming",
-                    RemoteUser = call.CallingDevice == device ? call.CalledNumber : call.CallingDevice,
-                    Timestamp = call.Time.ToString("O")
+                    CallDirection = call.CallingDevice == device ? "Outgoing" : "Incoming"
                 }
             });
         return Task.FromResult(new SnapShotDeviceResponse
@@ -202,11 +199,10 @@ public class CstaServerHub : Hub<ICstaClientContract>, ICstaServerContract
     public async Task<TransferCallResponse> TransferCall(TransferCallRequest request)
     {
         var transferred = new Connection { CallId = _store.NewId(), DeviceId = request.ActiveCall.DeviceId };
-        await Transfered(request.HeldCall, request.ActiveCall.DeviceId, transferred);
+        await Transfered(request.HeldCall, request.ActiveCall.DeviceId);
         return new TransferCallResponse
         {
             TransferredCall = transferred,
-            Connections = new[] { new ConnectionListItem { OldConnection = request.HeldCall, NewConnection = transferred } },
             PrivateData = Echo(request)
         };
     }
@@ -214,18 +210,17 @@ public class CstaServerHub : Hub<ICstaClientContract>, ICstaServerContract
     public async Task<SingleStepTransferCallResponse> SingleStepTransferCall(SingleStepTransferCallRequest request)
     {
         var transferred = new Connection { CallId = _store.NewId(), DeviceId = request.TransferredTo };
-        await Transfered(request.ActiveCall, request.TransferredTo, transferred);
+        await Transfered(request.ActiveCall, request.TransferredTo);
         return new SingleStepTransferCallResponse { TransferredCall = transferred, PrivateData = Echo(request) };
     }
 
-    private Task Transfered(Connection oldCall, string transferredTo, Connection newCall) =>
+    private Task Transfered(Connection oldCall, string transferredTo) =>
         Clients.Caller.Transfered(new TransferedEvent
         {
             MonitorCrossRefId = MonitorOf(oldCall.DeviceId),
             PrimaryOldCall = oldCall,
             TransferringDevice = DeviceOf(oldCall.DeviceId),
-            TransferredToDevice = DeviceOf(transferredTo),
-            TransferredConnections = new[] { new ConnectionListItem { OldConnection = oldCall, NewConnection = newCall } }
+            TransferredToDevice = DeviceOf(transferredTo)
         });
 
     public async Task<DeflectCallResponse> DeflectCall(DeflectCallRequest request)
@@ -379,7 +374,7 @@ public class CstaServerHub : Hub<ICstaClientContract>, ICstaServerContract
         });
         return new GetQueueResponse
         {
-            QueueDevice = new QueueDevice { DeviceIdentifier = request.Device, DeviceDescription = "Queue " + request.Device },
+            QueueDevice = new QueueDevice { DeviceIdentifier = request.Device },
             PrivateData = new QueueResponsePrivateData { RequestId = request.PrivateData?.RequestId }
         };
     }
