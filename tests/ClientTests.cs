@@ -70,9 +70,16 @@ public class ClientJobTests : IClassFixture<HubFixture>
     [Fact]
     public async Task ConnectReturnsTrueWhenUpAndAtOnceWhenConnected()
     {
-        var client = await _hub.Connected();
+        var client = (RecordingClient)HubFixture.NewClient(_hub.BaseUrl);
+        using var connecting = new CancellationTokenSource(TimeSpan.FromSeconds(8));
+        var both = await Task.WhenAll(client.ConnectWithRetryAsync(token: connecting.Token), client.ConnectWithRetryAsync(token: connecting.Token));
+        Assert.Equal(new[] { true, true }, both);
         var again = client.ConnectWithRetryAsync(token: new CancellationToken(true));
         Assert.True(again.IsCompleted && await again);
+
+        // The token given to connect bounds only the connect, not later calls.
+        connecting.Cancel();
+        Assert.False((await client.GetDoNotDisturb(new GetDoNotDisturbRequest { Device = "701" })).DoNotDisturbOn);
         await client.DisposeAsync();
     }
 
@@ -268,14 +275,24 @@ public class ClientJobTests : IClassFixture<HubFixture>
     [Fact]
     public async Task DisposingTheContainerClosesTheClient()
     {
-        var provider = new ServiceCollection()
-            .AddSignalRClient<RecordingClient>(HubFixture.Configuration(_hub.BaseUrl), SignalROptions.SectionName)
-            .BuildServiceProvider();
-        var client = (RecordingClient)provider.GetRequiredService<ICstaSignalRClient>();
-        Assert.True(await client.ConnectWithRetryAsync());
+        foreach (var synchronously in new[] { false, true })
+        {
+            var provider = new ServiceCollection()
+                .AddSignalRClient<RecordingClient>(HubFixture.Configuration(_hub.BaseUrl), SignalROptions.SectionName)
+                .BuildServiceProvider();
+            var client = (RecordingClient)provider.GetRequiredService<ICstaSignalRClient>();
+            Assert.True(await client.ConnectWithRetryAsync());
 
-        await provider.DisposeAsync();
-        await client.Received("OnClosed");
+            if (synchronously)
+            {
+                provider.Dispose();
+            }
+            else
+            {
+                await provider.DisposeAsync();
+            }
+            await client.Received("OnClosed");
+        }
     }
 
     [Fact]

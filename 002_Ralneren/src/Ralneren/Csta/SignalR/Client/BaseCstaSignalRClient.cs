@@ -44,7 +44,7 @@ public abstract class BaseCstaSignalRClient : ICstaSignalRClient, IHubConnection
 
             //// Register this instance to handle server calls.
             //// This instance handles the events and messages sent from the api
-            _hubProxy = _connection.CreateHubProxy<ICstaServerContract>(token);
+            _hubProxy = _connection.CreateHubProxy<ICstaServerContract>();
             // Registers this instance as the receiver, so server events reach the virtual handlers
             // below, including any overrides.
             _subscription = _connection.Register<ICstaClientContract>(this);
@@ -54,8 +54,8 @@ public abstract class BaseCstaSignalRClient : ICstaSignalRClient, IHubConnection
 #pragma warning disable CA1031 // Do not catch general exception types
             try
             {
-                // Returns only after a successful start; every other failure is retried with no
-                // limit on attempts.
+                // Returns only once the connection is started; every other failure is retried with
+                // no limit on attempts.
                 await _connection.StartAsync(token);
                 return true;
             }
@@ -64,6 +64,11 @@ public abstract class BaseCstaSignalRClient : ICstaSignalRClient, IHubConnection
                 // The connection is kept, so a later call retries on the same connection and
                 // registration.
                 return false;
+            }
+            catch when (_connection.State == HubConnectionState.Connected)
+            {
+                // Another call started the connection meanwhile.
+                return true;
             }
             catch
             {
@@ -156,11 +161,15 @@ public abstract class BaseCstaSignalRClient : ICstaSignalRClient, IHubConnection
         {
             if (disposing)
             {
-                // Each field is disposed on this path only if it implements IDisposable; fields
-                // that are only async disposable are left to DisposeAsync.
+                // Each field is disposed on this path if it implements IDisposable; the connection,
+                // which is only async disposable, is disposed by waiting for its DisposeAsync.
                 if (_connection is IDisposable conn)
                 {
                     conn.Dispose();
+                }
+                else if (_connection is object)
+                {
+                    _connection.DisposeAsync().AsTask().GetAwaiter().GetResult();
                 }
                 if (_subscription is IDisposable subs)
                 {
