@@ -54,8 +54,8 @@ public abstract class BaseCstaSignalRClient : ICstaSignalRClient, IHubConnection
 #pragma warning disable CA1031 // Do not catch general exception types
             try
             {
-                // Returns only once the connection is started; every other failure is retried with
-                // no limit on attempts.
+                // Returns only once it has started; every other failure is retried with no
+                // limit on attempts.
                 await _connection.StartAsync(token);
                 return true;
             }
